@@ -3,6 +3,7 @@ namespace MyDayLife.Models
     using System;
     using System.Collections.Generic;
     using System.Data;
+    using System.Data.Entity;
     using System.Linq;
     using System.Web;
 

@@ -1,0 +1,7 @@
+namespace MyDayLife.Models
+{
+    public class Backup
+    {
+        public int Id { get; set; }
+    }
+}
