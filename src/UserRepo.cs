@@ -69,8 +69,8 @@ namespace MyDayLife.Models
                     if(exps.Length>0)
                     {
                         context.Expenses.Remove(exps[0]);
+                        result = 1;
                     }
-                    result = 1;
                     context.SaveChanges();
                 }
                 

@@ -67,10 +67,12 @@ public class UserRepoTests
     [Fact]
     public void DeleteExpenseRemovesIt()
     {
+        repo.addUser(bob);
         var food = Spent("food", 5);
         Assert.Equal(0, repo.deleteExpense(bob, food));
         Assert.Equal(1, repo.deleteExpense(ann, food));
         Assert.Empty(repo.allExpense(ann));
+        Assert.Equal(0, repo.deleteExpense(ann, food));
     }
 
     [Fact]
